@@ -7,7 +7,6 @@
  using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Model;
  using Dradevio.Platform.CommonResources.Interfaces;
  using Dradevio.Platform.CommonResources.PluginBases;
- using Dradevio.Platform.CommonResources.Utilities;
  using Dradevio.Platform.Frameworks.Creators;
  using Dradevio.Platform.Frameworks.Infos;
  using Dradevio.Platform.Frameworks.Interfaces;

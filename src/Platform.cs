@@ -1,5 +1,5 @@
 using System.Linq.Expressions;
-using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.ViewModels;
+using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.ViewModel;
 using System.Windows.Controls;
 using Dradevio.Platform.Frameworks.Creators;
 using Dradevio.Platform.Frameworks.Interfaces;

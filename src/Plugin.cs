@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.View;
-using Dradevio.Platform.Frameworks.Extensibility;
 using Dradevio.Platform.Frameworks.Infos;
 using Dradevio.Platform.Frameworks.Creators;
 using Dradevio.Platform.Frameworks.Interfaces;

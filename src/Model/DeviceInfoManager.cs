@@ -8,10 +8,8 @@ using System.Xml.Serialization;
 using System.Reflection;
 using System.Collections.ObjectModel;
 
-using Platform = Dradevio.Platform.Frameworks.Creators.OperationLog;
 using System.Management;
 using Dradevio.Platform.Frameworks.Creators;
-using Dradevio.Platform.Frameworks.Datas;
 using System.Text.RegularExpressions;
 using AeroDRAccessLibraryCs;
 

@@ -38,7 +38,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
 
         public EquipmentInfoToolDomainExtenderModel(DomainExtenderBase extenderBase)
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:EquipmentInfoToolDomainExtenderModel:Start ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:EquipmentInfoToolDomainExtenderModel:Start ", null);
             _domainExtenderBase = extenderBase;
             _ItemInfoList = new List<IItemInfo>();
             _ItemInfoData = new ItemInfoData();
@@ -49,7 +49,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
             // This must run after _listSettingMode is loaded, because it mutates those entries in
             // place. Any malformed level ID in the configuration fails construction here.
             FormatSettingRequestMessage();
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:EquipmentInfoToolDomainExtenderModel:End ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:EquipmentInfoToolDomainExtenderModel:End ", null);
         }
         #endregion
 
@@ -61,8 +61,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// <returns>list of SettingMode</returns>
         public List<CoreSettingMode> GetItemInfo(Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode pSettingMode, Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType pLayoutType)
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemInfo:Start ", null);
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemInfo:End ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemInfo:Start ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemInfo:End ", null);
             // Entries are matched by numeric value through Enum.ToObject, not by name as in
             // FormatSettingRequestMessage. Both enum pairs therefore need matching underlying
             // values. A value with no defined member is cast anyway and simply fails the
@@ -78,7 +78,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// <returns>PluginBaseView</returns>
         public PluginBaseView GetItemView(IItemInfo iteminfo)
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemView:Start ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemView:Start ", null);
             PluginBaseView itemView = null;
             // Each call builds a fresh view model, even for an item that was seen before. Repeated
             // calls for the same item add duplicates to both lists until SettingCompleted clears
@@ -89,7 +89,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
             // index-aligned.
             _ItemInfoList.Add(iteminfo);
             _ItemViewModelList.Add(item);
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemView:End ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemView:End ", null);
             return itemView;
         }
 
@@ -102,10 +102,10 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// <returns>bool</returns>
         public bool AttachDomainModel(IDomainModel domainModel)
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:AttachDomainModel:Start ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:AttachDomainModel:Start ", null);
             // A later attach replaces the previous model without any check.
             _domainModel = domainModel;
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:AttachDomainModel:End ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:AttachDomainModel:End ", null);
             return true;
         }
 
@@ -116,11 +116,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// <returns>bool</returns>
         public bool DetachDomainModel(IDomainModel domainModel)
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:DetachDomainModel:Start ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:DetachDomainModel:Start ", null);
             // The argument is ignored, and any model is cleared. SettingCompleted cannot be used
             // until the next attach.
             _domainModel = null;
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:DetachDomainModel:End ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:DetachDomainModel:End ", null);
             return true;
         }
 
@@ -141,11 +141,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// <returns>list of Type</returns>
         public Type[] GetRequireCategoryInterface()
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetRequireCategoryInterface:Start ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetRequireCategoryInterface:Start ", null);
             List<Type> requireInterfaceList = new List<Type>();
             // The host must supply this message interface before the extender is used.
             requireInterfaceList.Add(typeof(IMaintenanceDomainMessageManageInterface));
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetRequireCategoryInterface:End ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetRequireCategoryInterface:End ", null);
             return requireInterfaceList.ToArray();
         }
 
@@ -167,7 +167,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// <returns>void</returns>
         private void FormatSettingRequestMessage()
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:FormatSettingRequestMessage:Start ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:FormatSettingRequestMessage:Start ", null);
             foreach (CoreSettingMode itemSetting in _listSettingMode)
             {
                 // Enum.Parse of the ToString text maps the data-side mode and layout onto the
@@ -256,7 +256,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                     }
                 }
             }
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:FormatSettingRequestMessage:End ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:FormatSettingRequestMessage:End ", null);
 
         }
         #endregion
@@ -266,7 +266,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// <returns>void</returns>
         public void SettingCompleted()
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:SettingCompleted:Start ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:SettingCompleted:Start ", null);
             // This requires AttachDomainModel to have been called first; after DetachDomainModel,
             // _domainModel is null and this throws. A null result from QueryInterface also throws
             // on the next line.
@@ -277,7 +277,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
             // been told. Views created since the last completion are released here.
             _ItemInfoList.Clear();
             _ItemViewModelList.Clear();
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:SettingCompleted:End ", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:SettingCompleted:End ", null);
         }
 
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using Dradevio.Platform.Frameworks.Interfaces;
-using Dradevio.Platform.Frameworks.Global;
-using Dradevio.PlatformApplicationDomain.Interface;
-using Dradevio.PlatformApplicationDomain.Business;
 using System.Management;
 
 namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Model

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.ViewModel;
 using Dradevio.Platform.Frameworks.Views;
-using Dradevio.Platform.Frameworks.Servicers;
 using System.ComponentModel;
 using Dradevio.Platform.Frameworks.Creators;
 using Dradevio.Platform.Frameworks.Infos;

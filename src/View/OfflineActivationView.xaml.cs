@@ -3,7 +3,6 @@ using System.Windows.Automation;
 using System.Windows.Controls;
 using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.ViewModel;
 using Dradevio.Platform.Frameworks.Views;
-using Dradevio.Platform.Frameworks.Servicers;
 using Dradevio.Platform.Frameworks.Creators;
 using Dradevio.Platform.Frameworks.Infos;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Model;
 using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Command;
-using Dradevio.Platform.Frameworks.Servicers;
 using System.Windows.Controls;
 using Platform.Logger;
 using Dradevio.Platform.Frameworks.Creators;

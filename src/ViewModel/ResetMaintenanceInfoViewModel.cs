@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Model;
 using Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Command;
-using Dradevio.Platform.Frameworks.Servicers;
 using Dradevio.Platform.Frameworks.Creators;
 using System.Windows.Controls;
 using Dradevio.Platform.Frameworks.Infos;
