@@ -173,6 +173,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                     // deserialization succeeds. On a missing or unreadable file the previous
                     // object is kept.
                     _activationDataItemInfo.ConsoleData.SystemData = _SystemData;
+                    _activationDataItemInfo.ConsoleData.HardwareData = _HardwareData;
                 }
                 catch (Exception ex)
                 {
