@@ -47,17 +47,7 @@ namespace System.Management
 
         public object GetPropertyValue(string name)
         {
-            PropertyData property = _properties.FirstOrDefault(p => p.Name == name);
-            if (property == null)
-                throw new ManagementException("Not found: " + name);
-            return property.Value;
-        }
-    }
-
-    public class ManagementException : Exception
-    {
-        public ManagementException(string message) : base(message)
-        {
+            return _properties.First(p => p.Name == name).Value;
         }
     }
 
@@ -77,7 +67,7 @@ namespace System.Management
         {
             Match query = Query.Match(_query);
             if (!query.Success)
-                throw new ManagementException("Invalid query: " + _query);
+                throw new ArgumentException("Invalid query: " + _query);
             string[] selected = query.Groups["props"].Value.Split(',').Select(p => p.Trim()).ToArray();
             var conditions = Condition.Matches(query.Groups["where"].Value).Cast<Match>()
                 .Select(c => new { Name = c.Groups["name"].Value, Value = c.Groups["value"].Value }).ToList();
@@ -142,7 +132,7 @@ namespace System.Management
                         {
                             { "Name", adapter.Description },
                             { "ProductName", adapter.Description },
-                            { "MACAddress", mac.Length == 0 ? null : string.Join(":", mac.Select(b => b.ToString("X2"))) },
+                            { "MACAddress", mac.All(b => b == 0) ? null : string.Join(":", mac.Select(b => b.ToString("X2"))) },
                             { "IPEnabled", adapter.OperationalStatus == OperationalStatus.Up },
                             { "IPAddress", adapter.GetIPProperties().UnicastAddresses
                                 .OrderBy(a => a.Address.AddressFamily == AddressFamily.InterNetwork ? 0 : 1)
