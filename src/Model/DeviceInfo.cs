@@ -54,7 +54,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                 if (!string.IsNullOrEmpty(value) && _serialNumber != value)
                 {
                     //Check for serial number format. 
-                    if (Regex.IsMatch(value, @"^[A-Z0-9]{4,}-{1}[A-z0-9]{4,5}$"))
+                    // A scanned code of more than 20 characters may carry more data after the serial.
+                    if (Regex.IsMatch(value, @"^[A-Z0-9]{4,}-{1}[A-Z0-9]{4,5}$") || (value.Length > 20 && Regex.IsMatch(value, @"^[A-Z0-9]{4,}-{1}[A-Z0-9]{4,5}")))
                     {
                         // A direct match of 9 or 10 characters is stored as is, for example
                         // "ABCD-12345" (10) or "ABCD-1234" (9).
@@ -70,13 +71,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                             // code: the ten characters starting four before the first hyphen are
                             // kept, for example "...WXYZ-12345..." gives "WXYZ-12345". The first
                             // hyphen must sit at index 4 or later, or Substring throws.
-                            if (value.Length > 20 && Regex.IsMatch(value, @"^010") && Regex.IsMatch(value, @"-{1}[A-z0-9]{5}"))
+                            if (value.Length > 20 && Regex.IsMatch(value, @"^010") && Regex.IsMatch(value, @"-{1}[A-Z0-9]{5}"))
                             {
                                 var _hyphonIndex = value.IndexOf('-');
                                 _serialNumber = value.Substring(_hyphonIndex - 4, 10);
                                 OnPropertyChanged("SerialNumber");
                             }
-                            else if (value.Length > 20 && Regex.IsMatch(value, @"^010") && Regex.IsMatch(value, @"-{1}[A-z0-9]{4}"))
+                            else if (value.Length > 20 && Regex.IsMatch(value, @"^010") && Regex.IsMatch(value, @"-{1}[A-Z0-9]{4}"))
                             {
                                 var _hyphonIndex = value.IndexOf('-');
                                 _serialNumber = value.Substring(_hyphonIndex - 4, 9);

@@ -315,6 +315,7 @@ public class PluginTests : IDisposable
     [InlineData("AB12-1234", "AB12-1234")]
     [InlineData("0104987654321012AB12-12345", "AB12-12345")]
     [InlineData("0104987654321012AB12-1234", "AB12-1234")]
+    [InlineData("0104987654321012AB12-1234510LOT", "AB12-12345")]
     [InlineData("AB123-12345", null)]
     [InlineData("ab12-12345", null)]
     public void SerialNumber_KeepsNineOrTenCharacters_CutsScannedCodes_AndIgnoresOthers(string typed, string kept)
