@@ -39,6 +39,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         private Boolean _licenseExists;
         private FilePaths _filePaths;
         private HardWareData _HardwareData;
+        private Boolean _activationDataUnreadable;
 
         /// <summary>
         /// Info whether license exists or not
@@ -160,6 +161,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
             Platform.Logger.Log(LogLevel.Info, 3, "", ("DeviceInfoManager:LoadActivationDataItem:Start "), null);
 
             String filePath = this._model.FilePaths.GetPath("ConfigurationActivationFilePath");
+            _activationDataUnreadable = false;
             if (File.Exists(filePath))
             {
                 TextReader objFileStream = null;
@@ -171,12 +173,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                     // System data gathered at construction replaces the stored values, so saved
                     // files always carry the current workstation details. This runs only when
                     // deserialization succeeds. On a missing or unreadable file the previous
-                    // object is kept.
+                    // object is kept, and an unreadable file is not saved over.
                     _activationDataItemInfo.ConsoleData.SystemData = _SystemData;
                     _activationDataItemInfo.ConsoleData.HardwareData = _HardwareData;
                 }
                 catch (Exception ex)
                 {
+                    _activationDataUnreadable = true;
                     Platform.Logger.Log(LogLevel.Info, 3, "", (String.Format("DeviceInfoManager:LoadActivationDataItem:End {0}", ex.Message)), null);
                 }
                 finally
@@ -645,9 +648,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
             String pharmaceuticalSerialNumber = Plugin.SystemInfoSetting.GetEnvironmentParameter(EnvironmentGroupName, "PharmaceuticalSerialNumber");
             
             // At most one console row is expected, the first entry whose trimmed serial starts
-            // with "A33G". Its serial is replaced by the environment setting when that setting is
-            // not empty.
-            DeviceInfo deviceInfoObject  = _deviceInfoList.Where(c => c.SerialNumber != null && c.SerialNumber.Trim().StartsWith("A33G")).FirstOrDefault();
+            // with "A33G" or is the environment setting. Its serial is replaced by the environment
+            // setting when that setting is not empty.
+            DeviceInfo deviceInfoObject  = _deviceInfoList.Where(c => c.SerialNumber != null && (c.SerialNumber.Trim().StartsWith("A33G") || c.SerialNumber == pharmaceuticalSerialNumber)).FirstOrDefault();
             
             if( deviceInfoObject != null)
             {
@@ -879,11 +882,12 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                 }
             }
 
-            // The file is written only if it already exists, and a missing file is never created.
+            // The file is written only if it already exists and was last read without error, and a
+            // missing file is never created.
             // XmlSerializer writes every ConnectionData entry, including any kept from earlier
             // loads.
             string filePath = _model.FilePaths.GetPath("ConfigurationActivationFilePath");
-            if (File.Exists(filePath))
+            if (File.Exists(filePath) && !_activationDataUnreadable)
             {
                 TextWriter objFileStream = null;
 

@@ -196,6 +196,27 @@ public class PluginTests : IDisposable
     }
 
     [Fact]
+    public void DeviceList_KeepsOneConsoleRowForASerialWithoutTheConsolePrefix()
+    {
+        ((SystemInfoAccessor)_plugin.SystemInfoAccessor).SetEnvironmentParameter("EquipmentInfo", "PharmaceuticalSerialNumber", "CN10-00001");
+        Page();
+        var (_, view) = Page();
+
+        Assert.Single(view.DeviceInfoList, d => d.SerialNumber == "CN10-00001");
+        Assert.Single(SavedDevices(), c => c.SerialNo == "CN10-00001");
+    }
+
+    [Fact]
+    public void DeviceList_LeavesAnUnreadableActivationFileAsItWas()
+    {
+        File.WriteAllText(DataPath("ConfigurationActivationFilePath"), "not xml");
+
+        Page();
+
+        Assert.Equal("not xml", File.ReadAllText(DataPath("ConfigurationActivationFilePath")));
+    }
+
+    [Fact]
     public void RegisterDevice_SavesTheSerialWithTodaysDate_AndRebuildsTheList()
     {
         var (_, view) = Page();
