@@ -165,9 +165,9 @@
                  else
                      command.Execute( e.Key, ref handled, cmdParm, 0 );
              }
-                 // Whatever the subscribers leave in the ref flag decides whether the key press
-                 // stops routing.
-                 e.Handled = handled;
+                 // A subscriber that sets the ref flag stops the key press routing; one already
+                 // handled elsewhere stays handled.
+                 e.Handled |= handled;
          }
 
          /// <summary>  

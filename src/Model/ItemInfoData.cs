@@ -36,7 +36,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                 }
                 catch (Exception e)
                 {
-                    Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.Debug, string.Format("ItemInfoData:Constructor:End {0}", e.Message));
+                    Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.Error, string.Format("ItemInfoData:Constructor:End {0}", e.Message));
                 }
                 finally
                 {
