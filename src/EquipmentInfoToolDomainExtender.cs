@@ -20,7 +20,7 @@
      /// </summary>
      public class EquipmentInfoToolDomainExtender : DomainExtenderBase, IPlugin, IQuery
      {
-         #region Privata Variables
+         #region Private Variables
          //Domain Model for this Domain Extender
          private EquipmentInfoToolDomainExtenderModel _domainModel;
          #endregion
@@ -68,18 +68,15 @@
          /// <returns>instance</returns>
          public T QueryInterface<T>()
          {
-             object instnace;
              // Both creator interfaces are satisfied by this object itself; any other interface
              // yields the default value, null for reference types.
              if (typeof(T).Equals(typeof(IPluginCreator)))
              {
-                 instnace = this;
-                 return (T)instnace;
+                 return (T)(object)this;
              }
              if (typeof(T).Equals(typeof(IDomainExtenderCreator)))
              {
-                 instnace = this;
-                 return (T)instnace;
+                 return (T)(object)this;
              }
              return default(T);
          }
@@ -98,7 +95,7 @@
              Platform.Instance = platform;           
              Plugin.Instance = this;
              Plugin.SystemInfoSetting = SystemInfoAccessor;
-             Platform.Loginstance = this.LoggerAccessor;
+             Platform.LoggerAccessor = this.LoggerAccessor;
              Platform.Logger.Log(LogLevel.Trace, 3, "", "EquipmentInfoToolDomainExtender:Initialize:Start ", null);
 
              Platform.Logger.Log(LogLevel.Trace, 3, "", "EquipmentInfoToolDomainExtender:Initialize:End ", null);
@@ -130,7 +127,7 @@
              List<DomainExtenderInstanceInfo> infoList = new List<DomainExtenderInstanceInfo>();
              // The instance info built here repeats the one in GetDomainExtenderFeatureInfo: the
              // official name with identifier 0 and flag true; the two should stay in step.
-             DomainExtenderInstanceInfo instanceInfo = new DomainExtenderInstanceInfo(GetOfficialName(), (UInt32)0, true);
+             DomainExtenderInstanceInfo instanceInfo = new DomainExtenderInstanceInfo(GetOfficialName(), 0, true);
              infoList.Add(instanceInfo);
              Platform.Logger.Log(LogLevel.Trace, 3, "", "EquipmentInfoToolDomainExtender:GetDomainExtenderInstanceInfo:End ", null);
              return infoList.ToArray();
@@ -143,7 +140,7 @@
             List<DomainExtenderFeatureInfo> infoList = new List<DomainExtenderFeatureInfo>();
 
             DomainExtenderFeatureInfo info = new DomainExtenderFeatureInfo();
-            DomainExtenderInstanceInfo instanceInfo = new DomainExtenderInstanceInfo(GetOfficialName(), (UInt32)0, true);
+            DomainExtenderInstanceInfo instanceInfo = new DomainExtenderInstanceInfo(GetOfficialName(), 0, true);
 
             info.DomainExtenderInstanceInfo = instanceInfo;
 

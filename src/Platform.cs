@@ -12,7 +12,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender
     static class Platform
     {
         private static IPlatformAccessor _platform;
-        private static ILoggerAccessor _logaccessor;
+        private static ILoggerAccessor _loggerAccessor;
 
         internal static IPlatformAccessor Instance { get { return _platform; }
             set 
@@ -21,10 +21,10 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender
             } 
         }
         
-        internal static ILoggerAccessor Loginstance { get { return _logaccessor; }
+        internal static ILoggerAccessor LoggerAccessor { get { return _loggerAccessor; }
             set 
             {
-                _logaccessor = value; 
+                _loggerAccessor = value; 
             } 
         }
         /// <summary>
@@ -34,7 +34,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender
         { 
           get 
           { 
-              return Loginstance.GetStandardLog(Plugin.Instance);
+              return LoggerAccessor.GetStandardLog(Plugin.Instance);
           } 
         }
        

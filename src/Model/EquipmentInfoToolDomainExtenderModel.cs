@@ -11,8 +11,8 @@ using Dradevio.Consoles.Domains.Datas.SystemConfigDomain;
 using SettingMode = Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode;
 using LayoutType = Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType;
 using SelectLevel = Dradevio.Consoles.Domains.Datas.SystemConfigDomain.SelectLevel;
-using SettingMode1=Dradevio.Consoles.Domains.Datas.SystemConfigDomain.SettingMode;
-using LayoutType1=Dradevio.Consoles.Domains.Datas.SystemConfigDomain.LayoutType;
+using SystemConfigSettingMode = Dradevio.Consoles.Domains.Datas.SystemConfigDomain.SettingMode;
+using SystemConfigLayoutType = Dradevio.Consoles.Domains.Datas.SystemConfigDomain.LayoutType;
 using CoreSettingMode = Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.SettingMode;
 
 namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Model
@@ -59,7 +59,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// <param name="pSettingMode">Target Setting Mode</param>
         /// <param name="pLayoutType">Target Layout Type</param>
         /// <returns>list of SettingMode</returns>
-        public List<CoreSettingMode> GetItemInfo(Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode pSettingMode, Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType pLayoutType)
+        public List<CoreSettingMode> GetItemInfo(SettingMode pSettingMode, LayoutType pLayoutType)
         {
             Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemInfo:Start ", null);
             Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.INFO, 3, "", "EquipmentInfoToolDomainExtenderModel:GetItemInfo:End ", null);
@@ -178,31 +178,26 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                 {
                     foreach (LargeLevel largeLevel in itemSetting.Type.ListLargeLevel)
                     {
-                        // The loop variable is copied; the properties are assigned on the shared
-                        // object, not on the copy.
-                        var LargeLevel = largeLevel;
                         // Substring(2) drops the first two characters of the ID and parses the
                         // rest as base 16, so an ID such as "0x1A" gives 26. An ID shorter than
                         // two characters throws, and so does a remainder that is empty, holds a
                         // non-hex character or exceeds uint range. The exception escapes the
                         // constructor.
-                        uint selLargeLevelID = Convert.ToUInt32(LargeLevel.LargeLevelID.Substring(2), 16);
-                        foreach (MidLevel midLevel in LargeLevel.MidLevelList)
+                        uint selLargeLevelID = Convert.ToUInt32(largeLevel.LargeLevelID.Substring(2), 16);
+                        foreach (MidLevel midLevel in largeLevel.MidLevelList)
                         {
-                            var MidLevel = midLevel;
-                            uint selMiddleLevelID = Convert.ToUInt32(MidLevel.MiddleLevelID.Substring(2), 16);
-                            foreach (SmallLevel smallLevel in MidLevel.SmallLevelList)
+                            uint selMiddleLevelID = Convert.ToUInt32(midLevel.MiddleLevelID.Substring(2), 16);
+                            foreach (SmallLevel smallLevel in midLevel.SmallLevelList)
                             {
-                                var SmallLevel = smallLevel;
-                                uint selSmallLevelID = Convert.ToUInt32(SmallLevel.SmallLevelID.Substring(2), 16);
+                                uint selSmallLevelID = Convert.ToUInt32(smallLevel.SmallLevelID.Substring(2), 16);
                                 // Create and set alternative request.
-                                SmallLevel.SendAlternateRequest = SendAlternativeRequest.Yes;
+                                smallLevel.SendAlternateRequest = SendAlternativeRequest.Yes;
 
                                 // Give alternative request a chance to be processed by the domain.
-                                SmallLevel.AlternateRequestData = new SettingRequestData
+                                smallLevel.AlternateRequestData = new SettingRequestData
                                 {
-                                    SettingMode = SettingMode1.Operation,
-                                    LayoutType = LayoutType1.TILE,
+                                    SettingMode = SystemConfigSettingMode.Operation,
+                                    LayoutType = SystemConfigLayoutType.TILE,
                                     TargetLevel = STLevel.ST_NONE,
                                     TargetLevelID = null,
                                     SelectLevel = SelectLevel.SENDLEVEL,
@@ -222,24 +217,21 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                 {
                     foreach (LargeLevel largeLevel in itemSetting.Type.ListLargeLevel)
                     {
-                        var LargeLevel = largeLevel;
-                        uint selLargeLevelID = Convert.ToUInt32(LargeLevel.LargeLevelID.Substring(2), 16);
-                        foreach (MidLevel midLevel in LargeLevel.MidLevelList)
+                        uint selLargeLevelID = Convert.ToUInt32(largeLevel.LargeLevelID.Substring(2), 16);
+                        foreach (MidLevel midLevel in largeLevel.MidLevelList)
                         {
-                            var MidLevel = midLevel;
-                            uint selMiddleLevelID = Convert.ToUInt32(MidLevel.MiddleLevelID.Substring(2), 16);
-                            foreach (SmallLevel smallLevel in MidLevel.SmallLevelList)
+                            uint selMiddleLevelID = Convert.ToUInt32(midLevel.MiddleLevelID.Substring(2), 16);
+                            foreach (SmallLevel smallLevel in midLevel.SmallLevelList)
                             {
-                                var SmallLevel = smallLevel;
-                                uint selSmallLevelID = Convert.ToUInt32(SmallLevel.SmallLevelID.Substring(2), 16);
+                                uint selSmallLevelID = Convert.ToUInt32(smallLevel.SmallLevelID.Substring(2), 16);
                                 // Create and set alternative request.
-                                SmallLevel.SendAlternateRequest = SendAlternativeRequest.Yes;
+                                smallLevel.SendAlternateRequest = SendAlternativeRequest.Yes;
 
                                 // Give alternative request a chance to be processed by the domain.
-                                SmallLevel.AlternateRequestData = new SettingRequestData
+                                smallLevel.AlternateRequestData = new SettingRequestData
                                 {
-                                    SettingMode = SettingMode1.Maintenance,
-                                    LayoutType = LayoutType1.TILE,
+                                    SettingMode = SystemConfigSettingMode.Maintenance,
+                                    LayoutType = SystemConfigLayoutType.TILE,
                                     TargetLevel = STLevel.ST_NONE,
                                     TargetLevelID = null,
                                     SelectLevel = SelectLevel.SENDLEVEL,
