@@ -73,14 +73,14 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
                             // hyphen must sit at index 4 or later, or Substring throws.
                             if (value.Length > 20 && Regex.IsMatch(value, @"^010") && Regex.IsMatch(value, @"-{1}[A-Z0-9]{5}"))
                             {
-                                var _hyphonIndex = value.IndexOf('-');
-                                _serialNumber = value.Substring(_hyphonIndex - 4, 10);
+                                var hyphenIndex = value.IndexOf('-');
+                                _serialNumber = value.Substring(hyphenIndex - 4, 10);
                                 OnPropertyChanged("SerialNumber");
                             }
                             else if (value.Length > 20 && Regex.IsMatch(value, @"^010") && Regex.IsMatch(value, @"-{1}[A-Z0-9]{4}"))
                             {
-                                var _hyphonIndex = value.IndexOf('-');
-                                _serialNumber = value.Substring(_hyphonIndex - 4, 9);
+                                var hyphenIndex = value.IndexOf('-');
+                                _serialNumber = value.Substring(hyphenIndex - 4, 9);
                                 OnPropertyChanged("SerialNumber");
                             }
                             else
@@ -209,8 +209,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         void OnKeyPress(object sender, ref Boolean handled, Object cmdParm, int selLength)
         {
 
-            Key _key = (Key)sender;
-            if (_key == Key.Return || _key == Key.Tab)
+            Key key = (Key)sender;
+            if (key == Key.Return || key == Key.Tab)
             {
                 SerialNumber = (String)cmdParm;
                 handled = true;

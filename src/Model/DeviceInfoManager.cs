@@ -614,9 +614,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
             // Each license entry becomes a row whose serial is the license code, a hyphen and the
             // serial number, for example "AB12" and "00001" give "AB12-00001". These rows are not
             // deletable and take the import date parsed from the license file name.
-            for (int licCode = 0; licCode < _licenseInfoList.Count; licCode++)
+            for (int i = 0; i < _licenseInfoList.Count; i++)
             {
-                string licSerialNumber = _licenseInfoList.LicCd[licCode] + "-" + _licenseInfoList.SerialNo[licCode];
+                string licSerialNumber = _licenseInfoList.LicCd[i] + "-" + _licenseInfoList.SerialNo[i];
                 _deviceInfoList.Add(new DeviceInfo()
                 {
                     SerialNumber = licSerialNumber,

@@ -68,7 +68,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
             }
         }
 
-        public ILocalizeDictionary LocalizedDIctionary
+        public ILocalizeDictionary LocalizedDictionary
         {
             get
             {
@@ -281,13 +281,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         internal void DeleteRegisteredInfo(Object param)
         {
             Logger.Log(LogLevel.Verbose, string.Format("EquipmentInfoToolDomainExtenderItemViewModel:DeleteRegisteredInfo:Start "));
-            DeviceInfo _deviceInfo = param as DeviceInfo;
+            DeviceInfo deviceInfo = param as DeviceInfo;
             // A null item or one without a serial number is ignored, so nothing is deleted or
             // saved for it.
-            if (_deviceInfo != null && !string.IsNullOrEmpty(_deviceInfo.SerialNumber))
+            if (deviceInfo != null && !string.IsNullOrEmpty(deviceInfo.SerialNumber))
             {
                 // Remove the Registered device info
-                _deviceInfoManager.DeleteRegisteredInfo(_deviceInfo);
+                _deviceInfoManager.DeleteRegisteredInfo(deviceInfo);
 
                 // Save the infos to the Registered device file
                 _deviceInfoManager.SaveRegisteredInfo();
@@ -304,12 +304,12 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         internal void InitResetMaintenanceInfo(Object param)
         {
             Logger.Log(LogLevel.Verbose, string.Format("EquipmentInfoToolDomainExtenderItemViewModel:ResetMaintenanceInfo:Start "));
-            DeviceInfo _deviceInfo = param as DeviceInfo;
+            DeviceInfo deviceInfo = param as DeviceInfo;
 
             // Create ResetMaintenanceInfo Model Instance
-            if (_deviceInfo != null && !string.IsNullOrEmpty(_deviceInfo.SerialNumber))
+            if (deviceInfo != null && !string.IsNullOrEmpty(deviceInfo.SerialNumber))
             {
-                _resetMaintenanceInfoModel = new Model.ResetMaintenanceInfoModel(this, _deviceInfo);
+                _resetMaintenanceInfoModel = new Model.ResetMaintenanceInfoModel(this, deviceInfo);
 
                 // Create ResetMaintenanceInfo View Model Instance
                 _resetMaintenanceInfoViewModel = new ViewModel.ResetMaintenanceInfoViewModel(_resetMaintenanceInfoModel);
@@ -596,15 +596,15 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// No null check is made on the device here, so callers must pass a device with a serial
         /// number.
         /// </summary>
-        internal void ResetAGIBoxMaintenanceInfo(DeviceInfo _deviceInfo, Object param)
+        internal void ResetAGIBoxMaintenanceInfo(DeviceInfo deviceInfo, Object param)
         {
 
             // The file name is built as "AGI_" + serial + "-" + param + ".csv"; for serial "X1"
             // and param 3 that is AGI_X1-3.csv. A missing file is skipped quietly.
-            string maintenanceInfo_file = _filePaths.GetPath("MaintenanceInfoFilePath") + "\\AGI_" + _deviceInfo.SerialNumber + "-" + param + ".csv";
-            if (System.IO.File.Exists(maintenanceInfo_file))
+            string maintenanceInfoFile = _filePaths.GetPath("MaintenanceInfoFilePath") + "\\AGI_" + deviceInfo.SerialNumber + "-" + param + ".csv";
+            if (System.IO.File.Exists(maintenanceInfoFile))
             {
-                System.IO.File.Delete(maintenanceInfo_file);
+                System.IO.File.Delete(maintenanceInfoFile);
             }
         }
 
@@ -698,10 +698,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         public bool ValidatePage()
         {
             Logger.Log(LogLevel.Verbose, string.Format("EquipmentInfoToolDomainExtenderItemViewModel:ValidatePage:Start "));
-            bool _blResult = true;
-
             Logger.Log(LogLevel.Verbose, string.Format("EquipmentInfoToolDomainExtenderItemViewModel:ValidatePage:End "));
-            return _blResult;
+            return true;
         }
 
     }

@@ -40,9 +40,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
             // each item's Code list. The serial must be at least four characters long, or
             // Substring throws. SingleOrDefault throws if two items both match. Contains is an
             // exact, case-sensitive comparison against the list entries.
-            var MaintenanceInfo = _maintenanceInfoList.Where(c => c.Code.Contains(serialNumber.Substring(0, 4))).SingleOrDefault();
+            var maintenanceInfo = _maintenanceInfoList.Where(c => c.Code.Contains(serialNumber.Substring(0, 4))).SingleOrDefault();
             // When no item matches, the result is an empty string, never null.
-            return MaintenanceInfo != null ? MaintenanceInfo.MaintenanceType : string.Empty;
+            return maintenanceInfo != null ? maintenanceInfo.MaintenanceType : string.Empty;
         }
     }
 

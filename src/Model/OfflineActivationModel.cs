@@ -35,7 +35,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// </summary>
         public ILocalizeDictionary LocalizeDictionary
         {
-            get { return _parentModel.LocalizedDIctionary; }
+            get { return _parentModel.LocalizedDictionary; }
         }
 
         public LocalizeInfo CaptionImport { get { return _CaptionImport; } set { _CaptionImport = value; } }
@@ -74,15 +74,15 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         {
             // Resource keys differ from some property names, for example SelectCnfActivationFile
             // reads "SelectCnfFile"; keep the keys matching the dictionary entries.
-            CaptionEncrypt = _parentModel.LocalizedDIctionary.GetLocalizeValue("Encrypt");
-            CaptionImport = _parentModel.LocalizedDIctionary.GetLocalizeValue("ImportActivationKey");
-            SelectLicFile = _parentModel.LocalizedDIctionary.GetLocalizeValue("SelectLicFile");
-            SelectCnfActivationFile = _parentModel.LocalizedDIctionary.GetLocalizeValue("SelectCnfFile");
-            SelectEncrptedFilePath = _parentModel.LocalizedDIctionary.GetLocalizeValue("EncryptFilePath");
-            CaptionReturn = _parentModel.LocalizedDIctionary.GetLocalizeValue("Return");
-            TabHeader1 = _parentModel.LocalizedDIctionary.GetLocalizeValue("TabHeader1");
-            TabHeader2 = _parentModel.LocalizedDIctionary.GetLocalizeValue("TabHeader2");
-            Submit = _parentModel.LocalizedDIctionary.GetLocalizeValue("Submit");
+            CaptionEncrypt = _parentModel.LocalizedDictionary.GetLocalizeValue("Encrypt");
+            CaptionImport = _parentModel.LocalizedDictionary.GetLocalizeValue("ImportActivationKey");
+            SelectLicFile = _parentModel.LocalizedDictionary.GetLocalizeValue("SelectLicFile");
+            SelectCnfActivationFile = _parentModel.LocalizedDictionary.GetLocalizeValue("SelectCnfFile");
+            SelectEncrptedFilePath = _parentModel.LocalizedDictionary.GetLocalizeValue("EncryptFilePath");
+            CaptionReturn = _parentModel.LocalizedDictionary.GetLocalizeValue("Return");
+            TabHeader1 = _parentModel.LocalizedDictionary.GetLocalizeValue("TabHeader1");
+            TabHeader2 = _parentModel.LocalizedDictionary.GetLocalizeValue("TabHeader2");
+            Submit = _parentModel.LocalizedDictionary.GetLocalizeValue("Submit");
         }
         /// <summary>
         /// Close the window.

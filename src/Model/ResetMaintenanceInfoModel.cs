@@ -40,7 +40,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Mo
         /// </summary>
         public ILocalizeDictionary LocalizeDictionary
         {
-            get { return _parentModel.LocalizedDIctionary; }
+            get { return _parentModel.LocalizedDictionary; }
         }
         
         public ResetMaintenanceInfoModel(EquipmentInfoToolDomainExtenderItemViewModel model, DeviceInfo deviceInfo)

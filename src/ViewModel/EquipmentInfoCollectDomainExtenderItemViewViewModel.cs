@@ -341,7 +341,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
             Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.WRITE_LOG, 3, "", "EquipmentInfoCollectDomainExtenderItemViewViewModel:Close:Start ", null);
             // Cancel leaves the page open. Only OK removes it. Both localized keys must exist, or
             // reading Value fails.
-            if (MessageBox.Show(_model.LocalizedDIctionary.GetLocalizeValue("CloseMessage").Value, _model.LocalizedDIctionary.GetLocalizeValue("Question").Value, MessageBoxButton.OKCancel) == MessageBoxResult.OK)
+            if (MessageBox.Show(_model.LocalizedDictionary.GetLocalizeValue("CloseMessage").Value, _model.LocalizedDictionary.GetLocalizeValue("Question").Value, MessageBoxButton.OKCancel) == MessageBoxResult.OK)
             {
                 _model.DeletePage();
             }
