@@ -55,10 +55,9 @@
 
                      // get ListViewItem, and set its DataContext to ListView's SelectedItem
                      DependencyObject parent = VisualTreeHelper.GetParent(d);
-                     // These placeholders let the loop assign SelectedItem even when no
+                     // This placeholder lets the loop assign SelectedItem even when no
                      // ListViewItem sits between the text box and the list; the selection then
                      // becomes the placeholder item's DataContext, which is null.
-                     ListView targetList = new ListView();
                      ListViewItem item = new ListViewItem();
                      while (parent != null)
                      {
@@ -70,7 +69,7 @@
                          }
                          else if (parent.GetType() == typeof(ListView))
                          {
-                             targetList = parent as ListView;
+                             ListView targetList = parent as ListView;
                              targetList.SelectedItem = item.DataContext;
                              break;
                          }

@@ -21,16 +21,14 @@
          /// Parameter dependency property.  
          /// </summary>  
          public static readonly DependencyProperty ParameterProperty =
-                                               DependencyProperty.RegisterAttached((
-                                               "Parameter"), typeof( object ), typeof( KeyDownCommandBinding ),
+                                               DependencyProperty.RegisterAttached( "Parameter", typeof( object ), typeof( KeyDownCommandBinding ),
                                                new PropertyMetadata( OnParameterInvalidated ) );
 
          /// <summary>  
          /// Key dependency property.  
          /// </summary>  
          public static readonly DependencyProperty KeyProperty =
-                                               DependencyProperty.RegisterAttached((
-                                               "Key"), typeof( Key ), typeof( KeyDownCommandBinding ) );
+                                               DependencyProperty.RegisterAttached( "Key", typeof( Key ), typeof( KeyDownCommandBinding ) );
 
          /// <summary>  
          /// Get CommandProperty value.

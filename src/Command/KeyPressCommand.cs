@@ -53,11 +53,9 @@
 
          public void OnExecute( object sender, ExecutedRoutedEventArgs e )
          {
-             bool handled = false;
              Execute( e.Parameter );
-             // The handled flag is never set by Execute, so the routed event is always left
-             // unhandled.
-             e.Handled = handled;
+             // The routed event is always left unhandled.
+             e.Handled = false;
          }
          #endregion
 

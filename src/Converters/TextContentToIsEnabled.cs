@@ -33,7 +33,6 @@
 
                      // get ListViewItem, and set its DataContext to ListView's SelectedItem
                      DependencyObject parent = VisualTreeHelper.GetParent(tBox);
-                     ListView targetList = new ListView();
                      ListViewItem item = new ListViewItem();
                      while (parent != null)
                      {
@@ -43,7 +42,7 @@
                          }
                          else if (parent.GetType() == typeof(ListView))
                          {
-                             targetList = parent as ListView;
+                             ListView targetList = parent as ListView;
                              targetList.SelectedItem = item.DataContext;
                              break;
                          }
@@ -75,8 +74,7 @@
          {
              // Back-conversion always returns an empty string and a new TextBox regardless of
              // input.
-             object[] ret ={ String.Empty, new TextBox() };
-             return ret;
+             return new object[] { String.Empty, new TextBox() };
          }
      }
  }

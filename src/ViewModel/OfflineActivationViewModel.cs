@@ -131,7 +131,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
             get
             {
                 if (_EncryptCommand == null)
-                    _EncryptCommand = new RelayCommand(new Action<object>((param) => EncryptClick(param)));
+                    _EncryptCommand = new RelayCommand((param) => EncryptClick(param));
                 return _EncryptCommand;
             }
             set { _EncryptCommand = value; }
@@ -145,7 +145,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
             get
             {
                 if (_BackCloseCommand == null)
-                    _BackCloseCommand = new RelayCommand(new Action<object>((param) => BackCloseClick(param)));
+                    _BackCloseCommand = new RelayCommand((param) => BackCloseClick(param));
                 return _BackCloseCommand;
             }
             set { _BackCloseCommand = value; }
@@ -159,7 +159,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
             get
             {
                 if (_encryptCnfActivationSavePathCommand == null)
-                    _encryptCnfActivationSavePathCommand = new RelayCommand(new Action<object>((param) => EncryptCnfActivationSavePathClick(param)));
+                    _encryptCnfActivationSavePathCommand = new RelayCommand((param) => EncryptCnfActivationSavePathClick(param));
                 return _encryptCnfActivationSavePathCommand;
             }
             set { _encryptCnfActivationSavePathCommand = value; }
@@ -173,7 +173,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
             get
             {
                 if (_submitCnfActivationKeyCommand == null)
-                    _submitCnfActivationKeyCommand = new RelayCommand(new Action<object>((param) => SubmitCnfActivationKeyClick(param)));
+                    _submitCnfActivationKeyCommand = new RelayCommand((param) => SubmitCnfActivationKeyClick(param));
                 return _submitCnfActivationKeyCommand;
             }
             set { _submitCnfActivationKeyCommand = value; }
@@ -187,7 +187,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
             get
             {
                 if (_importActivationKeyCommand == null)
-                    _importActivationKeyCommand = new RelayCommand(new Action<object>((param) => ImportActivationKeyClick(param)));
+                    _importActivationKeyCommand = new RelayCommand((param) => ImportActivationKeyClick(param));
                 return _importActivationKeyCommand;
             }
             set { _importActivationKeyCommand = value; }
@@ -303,8 +303,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
             ofdOpenActivation.DefaultExt = ".txt";
             ofdOpenActivation.Filter = "Text document (.txt)|*.txt";
             ofdOpenActivation.Multiselect = false;
-            DialogResult 
-                result = ofdOpenActivation.ShowDialog();
+            DialogResult result = ofdOpenActivation.ShowDialog();
 
             if (result == System.Windows.Forms.DialogResult.OK || result == System.Windows.Forms.DialogResult.Yes)
             {

@@ -61,7 +61,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
                 _commandList.Add( new CommandInfo() {Caption = _model.LocalizeDictionary.GetLocalizeValue("Reset").Value, Parameter = "Reset",
                     FontFamily = _model.LocalizeDictionary.GetLocalizeValue("Reset").FontName,
                     FontSize = _model.LocalizeDictionary.GetLocalizeValue("Reset").FontSize, 
-                    SelectCommand= new RelayCommand(new Action<object>((param) => OnSelect(param))) });
+                    SelectCommand= new RelayCommand((param) => OnSelect(param)) });
             }
             else
             {
@@ -76,7 +76,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
                         FontFamily = _model.LocalizeDictionary.GetLocalizeValue("Reset_" + channel).FontName,
                         FontSize = _model.LocalizeDictionary.GetLocalizeValue("Reset_" + channel).FontSize,
                         Parameter = channel,
-                        SelectCommand = new RelayCommand(new Action<object>((param) => OnSelect(param)))
+                        SelectCommand = new RelayCommand((param) => OnSelect(param))
                     });
                 }
             }
@@ -87,7 +87,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EquipmentInfoToolDomainExtender.Vi
             {
                 Caption = _model.LocalizeDictionary.GetLocalizeValue("Cancel").Value,
                 Parameter = "Cancel",               
-                SelectCommand = new RelayCommand(new Action<object>((param) => OnSelect(param)))
+                SelectCommand = new RelayCommand((param) => OnSelect(param))
             });
             Logger.Log(LogLevel.DEV, LogCategory.TRACE, string.Empty, "ResetMaintenanceInfoViewModel:Constructor:End ");
         }
